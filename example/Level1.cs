@@ -21,6 +21,7 @@ public class Level1 {
 	public readonly Image icon;
 
 	public Level1() {
+		// A new run of the player: nothing of an earlier start or test is left.
 		Host.Start();
 
 		Transform canvas = new GameObject("Canvas").transform;
